@@ -125,7 +125,7 @@ public GameObject MenuAudio;
 			}
 
 
-			if (GUI.Button (new Rect (SW * 0.05f, SH * 0.99f, SW * 0.14f, SH * 0.14f), "", socialShare)) {
+			if (GUI.Button (new Rect (SW * 0.05f, SH * 0.85f, SW * 0.14f, SH * 0.14f), "", socialShare)) {
 				GameObject.Find ("Share").SendMessage ("CallSharePlug");
 			}
 			if (GUI.Button (new Rect (SW * 0.01f, SH * 0.53f, SW * 0.36f, SH * 0.2f), "", PlayBtn)) {

@@ -89,10 +89,10 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void ShareStripOpensTheShareSheet ()
+	public void ShareButtonOpensTheShareSheet ()
 	{
 		Program.Load ();
-		Assert.Contains ("share sheet opened", Run ("click 100 716"));
+		Assert.Contains ("share sheet opened", Run ("click 100 660"));
 	}
 
 	[Fact]
